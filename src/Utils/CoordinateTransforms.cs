@@ -16,9 +16,7 @@ namespace GIS_companion.Utils
             Coordinate coord = UniversalTransverseMercator.ConvertUTMtoLatLong(originUTM);
             coord.Lock_UTM_MGRS_Zone(destUTM.LongZone);
 
-            Point2d pt = new Point2d(coord.UTM.Easting, coord.UTM.Northing);
-           
-            return pt;
+            return new Point2d(coord.UTM.Easting, coord.UTM.Northing);
         }
 
         public static Point3d transform_UTM_To_UTM(Point3d inputPoint, string UtmZoneIN, string UtmZoneOUT)

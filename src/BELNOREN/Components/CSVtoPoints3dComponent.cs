@@ -50,8 +50,7 @@ namespace BELNOREN.Components
                 double Y = double.Parse(ns[1], CultureInfo.InvariantCulture.NumberFormat);
                 double Z = double.Parse(ns[2], CultureInfo.InvariantCulture.NumberFormat);
 
-                Point3d pt = new Point3d(X-offset.X, Y - offset.Y, Z - offset.Z);
-                points.Add(pt);
+                points.Add(new Point3d(X - offset.X, Y - offset.Y, Z - offset.Z));
             }
             
 
